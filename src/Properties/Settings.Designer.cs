@@ -120,5 +120,23 @@ namespace Omega.Launcher.Properties {
                 this["opengl"] = value;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://203.0.113.10/LauncherAdmin/api.php")]
+        public string launcherUpdate {
+            get {
+                return ((string)(this["launcherUpdate"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("8.8.8.8")]
+        public string pingHost {
+            get {
+                return ((string)(this["pingHost"]));
+            }
+        }
     }
 }

@@ -19,7 +19,7 @@ namespace Omega.Launcher.Source_files
         public int UpdateVer;
 
         // Informações do Servidor
-        public static string launcherUpdate = "http://203.0.113.10/LauncherAdmin/api.php";
+        public static string launcherUpdate = Settings.Default.launcherUpdate;
         public static string clientName = "pelvatro";
         public static string NomeServer = "Welsalia";
         public static string DiscordUrl = "https://discord.gg/example";

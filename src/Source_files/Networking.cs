@@ -3,6 +3,7 @@ using System.Net.NetworkInformation;
 using System.Net.Http;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using Omega.Launcher.Properties;
 
 namespace Omega.Launcher.Source_files
 {
@@ -42,7 +43,7 @@ namespace Omega.Launcher.Source_files
             {
                 using (var ping = new Ping())
                 {
-                    var reply = await ping.SendPingAsync("8.8.8.8", 2000);
+                    var reply = await ping.SendPingAsync(Settings.Default.pingHost, 2000);
                     return reply.Status == IPStatus.Success;
                 }
             }
