@@ -8,7 +8,7 @@ stubs=$root/stubs/build
 
 install() {
   local need=()
-  for p in mono-devel libmono-system-windows-forms4.0-cil libgdiplus ca-certificates-mono xvfb xauth gcc; do
+  for p in mono-devel libmono-system-windows-forms4.0-cil libgdiplus ca-certificates-mono xvfb xauth gcc openssl python3 iproute2; do
     dpkg -s "$p" >/dev/null 2>&1 || need+=("$p")
   done
   if [ ${#need[@]} -gt 0 ]; then
@@ -28,26 +28,69 @@ build() {
   dotnet build -nologo -v q "$1"
 }
 
+# The names the launcher calls, all pointed at the stand-in server on 127.0.0.1.
+names="welsalia74.example"
+
+serve() {
+  local certs=$stubs/certs
+  mkdir -p "$certs" "$stubs/client" "$stubs/records"
+  if [ ! -f "$certs/ca.crt" ]; then
+    openssl req -x509 -newkey rsa:2048 -nodes -days 365 -subj "/CN=Omega stand-in CA" \
+      -keyout "$certs/ca.key" -out "$certs/ca.crt" 2>/dev/null
+  fi
+  if [ "$(cat "$certs/names" 2>/dev/null)" != "$names" ]; then
+    openssl req -newkey rsa:2048 -nodes -subj "/CN=${names%% *}" -keyout "$certs/server.key" -out "$certs/server.csr" 2>/dev/null
+    openssl x509 -req -in "$certs/server.csr" -CA "$certs/ca.crt" -CAkey "$certs/ca.key" -CAcreateserial -days 365 \
+      -extfile <(echo "subjectAltName=DNS:${names// /,DNS:}") -out "$certs/server.crt" 2>/dev/null
+    echo "$names" > "$certs/names"
+  fi
+  if ! cmp -s "$certs/ca.crt" /usr/local/share/ca-certificates/omega-stand-in.crt; then
+    cp "$certs/ca.crt" /usr/local/share/ca-certificates/omega-stand-in.crt
+    update-ca-certificates >/dev/null 2>&1
+  fi
+  # The addresses that the code names are never reached, whatever a run's settings say.
+  ip route replace unreachable 203.0.113.10/32
+  ip route replace unreachable 8.8.8.8/32
+  for n in $names; do grep -q "^127.0.0.1 $n\$" /etc/hosts || echo "127.0.0.1 $n" >> /etc/hosts; done
+  mcs -nologo -out:"$stubs/client/welsalia_dx.exe" stubs/client/welsalia_dx.cs
+  python3 -c 'import sys, zipfile; zipfile.ZipFile(sys.argv[1], "w").writestr("data/readme.txt", "stand-in game data\n")' "$stubs/client/data.zip"
+  [ -f "$stubs/server.pid" ] && kill "$(cat "$stubs/server.pid")" 2>/dev/null && sleep 0.5
+  python3 stubs/server.py > "$stubs/server.log" 2>&1 &
+  echo $! > "$stubs/server.pid"
+  for _ in $(seq 50); do grep -q "stand-in server" "$stubs/server.log" && return; sleep 0.2; done
+  cat "$stubs/server.log" >&2; return 1
+}
+
+# Points the launcher's two fixed addresses (application settings) at this machine.
+here() {
+  sed -i 's|203\.0\.113\.10|127.0.0.1|; s|<value>8\.8\.8\.8</value>|<value>127.0.0.1</value>|' "$1"
+}
+
 mono_env() {
-  export MONO_IOMAP=all MONO_CONFIG=$stubs/mono.config LD_LIBRARY_PATH=$stubs${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}
+  export PATH=$root/stubs/bin:$PATH MONO_IOMAP=all MONO_CONFIG=$stubs/mono.config LD_LIBRARY_PATH=$stubs${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}
 }
 
 case "${1:-}" in
   test)
     install
     build tests
+    serve
     out=$root/tests/bin/Debug/net48
     # The runner sits beside the tests, so that Application.StartupPath is the launcher's folder as in a real start.
     cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/* "$out/"
+    # In the runner's own domain Mono reads the settings from the runner's config: it gets the tests' one.
+    cp "$out/Omega.Launcher.Tests.dll.config" "$out/xunit.console.exe.config"
+    here "$out/Omega.Launcher.exe.config"
     mono_env
     cd "$out"
-    xvfb-run -a -s "-screen 0 1280x800x24" mono xunit.console.exe Omega.Launcher.Tests.dll -noshadow -parallel none
+    xvfb-run -a -s "-screen 0 1280x800x24" mono xunit.console.exe Omega.Launcher.Tests.dll -noshadow -noappdomain -parallel none
     ;;
   start)
     install
     build src
+    serve
     out=$root/src/bin/Debug/net48
-    sed -i 's|203\.0\.113\.10|127.0.0.1|; s|<value>8\.8\.8\.8</value>|<value>127.0.0.1</value>|' "$out/Omega.Launcher.exe.config"
+    here "$out/Omega.Launcher.exe.config"
     mono_env
     cd "$out"
     if [ -n "${DISPLAY:-}" ]; then mono Omega.Launcher.exe; else xvfb-run -a -s "-screen 0 1280x800x24" mono Omega.Launcher.exe; fi

@@ -1437,7 +1437,10 @@ namespace Omega.Launcher
 
 		private void pForm_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			Application.Exit();
+			if (e.CloseReason != CloseReason.ApplicationExitCall)
+			{
+				Application.Exit();
+			}
 		}
 
 		private void pictureBox3_Click_1(object sender, EventArgs e)
