@@ -29,7 +29,7 @@ build() {
 }
 
 # The names the launcher calls, all pointed at the stand-in server on 127.0.0.1.
-names="welsalia74.example"
+names="welsalia74.example game-portal.example game-site.example"
 
 serve() {
   local certs=$stubs/certs

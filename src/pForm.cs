@@ -209,6 +209,8 @@ namespace Omega.Launcher
 
 		private Button button1;
 
+		private Button button7;
+
 		private PictureBox pictureBox10;
 
 		[DllImport("Gdi32.dll")]
@@ -259,11 +261,11 @@ namespace Omega.Launcher
 				Settings.Default.verc_update = 0;
 				Settings.Default.Save();
 			}
+			await ListDownloader.DownloadListAsync();
 			if (versionDownload())
 			{
 				showDownload(parameter: true);
 			}
-			await ListDownloader.DownloadListAsync();
 			await CarregarImagens();
 			try
 			{
@@ -1550,6 +1552,11 @@ namespace Omega.Launcher
 
 		private void button7_Click(object sender, EventArgs e)
 		{
+			if (calendar == null || calendar.IsDisposed)
+			{
+				calendar = new pCalendar();
+			}
+			calendar.Show();
 		}
 
 		public void showStatus(bool parameter = false)
@@ -1886,6 +1893,7 @@ namespace Omega.Launcher
 			pictureBox3 = new System.Windows.Forms.PictureBox();
 			advanced = new System.Windows.Forms.Panel();
 			button1 = new System.Windows.Forms.Button();
+			button7 = new System.Windows.Forms.Button();
 			button6 = new System.Windows.Forms.Button();
 			button5 = new System.Windows.Forms.Button();
 			LenteVarifocal = new System.Windows.Forms.Timer(components);
@@ -2178,13 +2186,14 @@ namespace Omega.Launcher
 			pictureBox3.TabIndex = 62;
 			pictureBox3.TabStop = false;
 			advanced.BackColor = System.Drawing.Color.DimGray;
+			advanced.Controls.Add(button7);
 			advanced.Controls.Add(button1);
 			advanced.Controls.Add(button6);
 			advanced.Controls.Add(button5);
 			advanced.Controls.Add(Status);
 			advanced.Location = new System.Drawing.Point(55, 2);
 			advanced.Name = "advanced";
-			advanced.Size = new System.Drawing.Size(156, 81);
+			advanced.Size = new System.Drawing.Size(156, 108);
 			advanced.TabIndex = 52;
 			advanced.Visible = false;
 			button1.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
@@ -2195,6 +2204,14 @@ namespace Omega.Launcher
 			button1.Text = "Open Folder location";
 			button1.UseVisualStyleBackColor = true;
 			button1.Click += new System.EventHandler(button1_Click_1);
+			button7.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+			button7.Location = new System.Drawing.Point(-5, 81);
+			button7.Name = "button7";
+			button7.Size = new System.Drawing.Size(167, 27);
+			button7.TabIndex = 8;
+			button7.Text = "Calendar";
+			button7.UseVisualStyleBackColor = true;
+			button7.Click += new System.EventHandler(button7_Click);
 			button6.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
 			button6.Location = new System.Drawing.Point(-5, 27);
 			button6.Name = "button6";

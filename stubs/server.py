@@ -1,7 +1,7 @@
 """Stand-in for the launcher's servers, on 127.0.0.1 only (the setup in run.sh points their names
-here through /etc/hosts and makes the certificate): HTTPS on 443 for the game's update server
-(welsalia74.example), HTTP on 80 for the launcher admin API. Data comes from the folders and data
-files beside this file."""
+here through /etc/hosts and makes the certificate): HTTPS on 443 for the game's update server and
+carousel (welsalia74.example) and the portal (game-portal.example), HTTP on 80 for the launcher
+admin API. Data comes from the folders and data files beside this file."""
 import io
 import json
 import os
@@ -16,6 +16,7 @@ from urllib.parse import parse_qs, urlsplit
 HERE = os.path.dirname(os.path.abspath(__file__))
 BUILD = os.path.join(HERE, "build")
 UPDATE = os.path.join(HERE, "update")
+CAROUSEL = os.path.join(HERE, "carousel")
 
 
 def data(name):
@@ -69,6 +70,16 @@ class Handler(BaseHTTPRequestHandler):
             return self.send_file(os.path.join(UPDATE, path[len("/update/"):]))
         if host == "welsalia74.example" and path == "/client/welsalia.zip":
             return self.send(200, "application/zip", client_archive())
+        if host == "welsalia74.example" and path == "/CarroselUrl.php":
+            items = [dict(image="https://welsalia74.example/carousel/" + name, url="https://welsalia74.example/")
+                     for name in sorted(os.listdir(CAROUSEL))]
+            return self.send(200, "application/json", json.dumps(items).encode())
+        if host == "welsalia74.example" and path.startswith("/carousel/"):
+            return self.send_file(os.path.join(CAROUSEL, os.path.basename(path)))
+        if host == "game-portal.example" and path == "/launcher/calendar.php":
+            return self.send(200, "application/json", json.dumps(data("calendar.json")).encode())
+        if host == "game-portal.example" and path == "/launcher/config.php":
+            return self.send(200, "application/json", json.dumps(data("portal.json")).encode())
         self.send(404, "text/plain", b"not found")
 
     def send_file(self, path):

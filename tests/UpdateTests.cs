@@ -24,9 +24,10 @@ namespace Omega.Launcher.Tests
         [Fact]
         public void SelfUpdateCheckRunsOnWhenTheServerVersionIsTheSame()
         {
-            string before = Launcher.Record("UpdateLauncher.txt");
-            Common.CheckVersionAsync().Wait();
-            Assert.Equal(before, Launcher.Record("UpdateLauncher.txt"));
+            Ui.Start();
+            Task check = Common.CheckVersionAsync();
+            Ui.Until(() => check.IsCompleted);
+            Assert.Null(Launcher.Record("UpdateLauncher.txt"));
         }
 
         [Fact]
@@ -86,6 +87,18 @@ namespace Omega.Launcher.Tests
             {
                 Assert.True(Launcher.Shown(form, "pic_Update"));
             }
+        }
+
+        [Fact]
+        public void ANewerServerClientMajorShowsDownloadAtStart()
+        {
+            File.WriteAllText(InFolder("data.zip"), "");
+            using (pForm form = Launcher.Loaded())
+                Assert.True(Launcher.Shown(form, "pic_Download"));
+            Settings.Default.vergame = "2.0";
+            Settings.Default.Save();
+            using (pForm form = Launcher.Loaded())
+                Assert.False(Launcher.Shown(form, "pic_Download"));
         }
 
         [Fact]

@@ -51,6 +51,7 @@ namespace Omega.Launcher.Forms
             this.pic_Close.Size = new System.Drawing.Size(40, 19);
             this.pic_Close.TabIndex = 2;
             this.pic_Close.TabStop = false;
+            this.pic_Close.Click += new System.EventHandler(this.pic_Close_Click);
             // 
             // tableDate
             // 

@@ -185,5 +185,10 @@ namespace Omega.Launcher.Forms
             }
             await LoadCalendar(currentMonth, currentYear);
         }
+
+        private void pic_Close_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
     }
 }

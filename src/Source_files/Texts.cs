@@ -14,6 +14,7 @@ namespace Omega.Launcher.Source_files
             { "CONNECTING", "Conectando ao servidor..." },
             { "LISTDOWNLOAD", "Baixando lista de arquivos..." },
             { "CHECKFILE", "Verificando {0}..." },
+            { "DOWNLOADSTART", "Iniciando download..." },
             { "DOWNLOADFILE", "Baixando {0}: {1} / {2}" },
             { "COMPLETEPROGRESS", "Progresso total: {0}%" },
             { "CURRENTPROGRESS", "Progresso atual: {0}% ({1} KB/s)" },
