@@ -8,7 +8,7 @@ stubs=$root/stubs/build
 
 install() {
   local need=()
-  for p in mono-devel libmono-system-windows-forms4.0-cil libgdiplus ca-certificates-mono xvfb xauth gcc openssl python3 iproute2; do
+  for p in mono-devel libmono-system-windows-forms4.0-cil libgdiplus ca-certificates-mono xvfb xauth gcc openssl python3 iproute2 xdg-utils; do
     dpkg -s "$p" >/dev/null 2>&1 || need+=("$p")
   done
   if [ ${#need[@]} -gt 0 ]; then
@@ -29,7 +29,7 @@ build() {
 }
 
 # The names the launcher calls, all pointed at the stand-in server on 127.0.0.1.
-names="welsalia74.example game-portal.example game-site.example"
+names="welsalia74.example game-portal.example game-site.example accounts.google.com oauth2.googleapis.com www.googleapis.com"
 
 serve() {
   local certs=$stubs/certs
@@ -54,6 +54,9 @@ serve() {
   for n in $names; do grep -q "^127.0.0.1 $n\$" /etc/hosts || echo "127.0.0.1 $n" >> /etc/hosts; done
   mcs -nologo -out:"$stubs/client/welsalia_dx.exe" stubs/client/welsalia_dx.cs
   python3 -c 'import sys, zipfile; zipfile.ZipFile(sys.argv[1], "w").writestr("data/readme.txt", "stand-in game data\n")' "$stubs/client/data.zip"
+  # The Drive file that the Google download asks for: a zip holding the stand-in client.
+  mkdir -p "$stubs/drive"
+  (cd "$stubs/client" && python3 -m zipfile -c "$stubs/drive/YOUR_DRIVE_FILE_ID" welsalia_dx.exe data.zip)
   [ -f "$stubs/server.pid" ] && kill "$(cat "$stubs/server.pid")" 2>/dev/null && sleep 0.5
   python3 stubs/server.py > "$stubs/server.log" 2>&1 &
   echo $! > "$stubs/server.pid"
@@ -67,6 +70,7 @@ here() {
 }
 
 mono_env() {
+  export BROWSER=$root/stubs/bin/browser GOOGLE_CLIENT_ID=stand-in-client GOOGLE_CLIENT_SECRET=stand-in-secret
   export PATH=$root/stubs/bin:$PATH MONO_IOMAP=all MONO_CONFIG=$stubs/mono.config LD_LIBRARY_PATH=$stubs${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}
 }
 

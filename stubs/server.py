@@ -1,7 +1,9 @@
 """Stand-in for the launcher's servers, on 127.0.0.1 only (the setup in run.sh points their names
 here through /etc/hosts and makes the certificate): HTTPS on 443 for the game's update server and
-carousel (welsalia74.example) and the portal (game-portal.example), HTTP on 80 for the launcher
-admin API. Data comes from the folders and data files beside this file."""
+carousel (welsalia74.example), the portal (game-portal.example), and Google's sign-in, token and
+Drive endpoints (a sign-in that agrees at once, a token for any code, and the files of
+stubs/build/drive under their ids); HTTP on 80 for the launcher admin API. Data comes from the
+folders and data files beside this file."""
 import io
 import json
 import os
@@ -11,12 +13,13 @@ import threading
 import zipfile
 import zlib
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
-from urllib.parse import parse_qs, urlsplit
+from urllib.parse import parse_qs, urlencode, urlsplit
 
 HERE = os.path.dirname(os.path.abspath(__file__))
 BUILD = os.path.join(HERE, "build")
 UPDATE = os.path.join(HERE, "update")
 CAROUSEL = os.path.join(HERE, "carousel")
+DRIVE = os.path.join(BUILD, "drive")
 
 
 def data(name):
@@ -50,6 +53,10 @@ def client_archive():
 
 
 class Handler(BaseHTTPRequestHandler):
+    def do_POST(self):
+        self.rfile.read(int(self.headers.get("Content-Length") or 0))
+        self.do_GET()
+
     def do_GET(self):
         url = urlsplit(self.path)
         host = (self.headers.get("Host") or "").split(":")[0]
@@ -80,6 +87,19 @@ class Handler(BaseHTTPRequestHandler):
             return self.send(200, "application/json", json.dumps(data("calendar.json")).encode())
         if host == "game-portal.example" and path == "/launcher/config.php":
             return self.send(200, "application/json", json.dumps(data("portal.json")).encode())
+        if host == "accounts.google.com" and path == "/o/oauth2/v2/auth":
+            back = dict(code="stand-in-code", **({"state": query["state"]} if "state" in query else {}))
+            return self.send(302, "text/plain", b"", [("Location", query["redirect_uri"] + "?" + urlencode(back))])
+        if host == "oauth2.googleapis.com" and path == "/token":
+            token = dict(access_token="stand-in-token", token_type="Bearer", expires_in=3600, refresh_token="stand-in-refresh")
+            return self.send(200, "application/json", json.dumps(token).encode())
+        if host == "www.googleapis.com" and path.startswith("/drive/v3/files/"):
+            file_id = os.path.basename(path)
+            if query.get("alt") == "media":
+                return self.send_file(os.path.join(DRIVE, file_id))
+            size = os.path.getsize(os.path.join(DRIVE, file_id))
+            meta = dict(kind="drive#file", id=file_id, name=file_id + ".zip", mimeType="application/zip", size=str(size))
+            return self.send(200, "application/json", json.dumps(meta).encode())
         self.send(404, "text/plain", b"not found")
 
     def send_file(self, path):

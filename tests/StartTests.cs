@@ -28,6 +28,7 @@ namespace Omega.Launcher.Tests
                 splash.Show();
                 Ui.Until(() => !File.Exists(forcePatch));
                 Assert.Same(Ui.Get(splash, "mainForm"), Globals.pForm);
+                ((System.Windows.Forms.Timer)Ui.Get(splash, "splashTimer")).Stop();
                 Globals.pForm.Dispose();
             }
         }

@@ -136,6 +136,22 @@ namespace Omega.Launcher.Tests
         }
 
         [Fact]
+        public void GoogleDownloadSignsInFetchesTheDriveFileAndExtractsIt()
+        {
+            string tokens = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "google-filedatastore", "Google.Apis.Auth");
+            if (Directory.Exists(tokens)) Directory.Delete(tokens, true);
+            Settings.Default.methodDownload = "google";
+            using (pForm form = Launcher.Loaded())
+            {
+                Ui.Click(form, "pic_Download");
+                Ui.Until(() => Ui.Answered.Any(a => a.Contains("Download and extraction completed successfully!")), 60);
+                Assert.NotEmpty(Directory.GetFiles(tokens));
+                Assert.True(File.Exists(InFolder("welsalia_dx.exe")));
+                Assert.Equal(100, ((ProgressBar)Ui.Get(form, "myProgress")).Value);
+            }
+        }
+
+        [Fact]
         public void PlayStartsTheClientSavesTheChoiceAndClosesTheLauncher()
         {
             File.Copy(Path.Combine(Launcher.Stubs, "build", "client", "welsalia_dx.exe"), InFolder("welsalia_dx.exe"));
