@@ -57,9 +57,8 @@ serve() {
   # The Drive file that the Google download asks for: a zip holding the stand-in client.
   mkdir -p "$stubs/drive"
   (cd "$stubs/client" && python3 -m zipfile -c "$stubs/drive/YOUR_DRIVE_FILE_ID" welsalia_dx.exe data.zip)
-  [ -f "$stubs/server.pid" ] && kill "$(cat "$stubs/server.pid")" 2>/dev/null && sleep 0.5
-  python3 stubs/server.py > "$stubs/server.log" 2>&1 &
-  echo $! > "$stubs/server.pid"
+  pkill -f "python3 .*stubs/server.py" && sleep 0.5
+  python3 "$root/stubs/server.py" > "$stubs/server.log" 2>&1 &
   for _ in $(seq 50); do grep -q "stand-in server" "$stubs/server.log" && return; sleep 0.2; done
   cat "$stubs/server.log" >&2; return 1
 }
