@@ -32,21 +32,21 @@ build() {
 names="welsalia74.example game-portal.example game-site.example accounts.google.com oauth2.googleapis.com www.googleapis.com"
 
 serve() {
-  local certs=$stubs/certs
-  mkdir -p "$certs" "$stubs/client" "$stubs/records"
-  if [ ! -f "$certs/ca.crt" ]; then
-    openssl req -x509 -newkey rsa:2048 -nodes -days 365 -subj "/CN=Omega stand-in CA" \
-      -keyout "$certs/ca.key" -out "$certs/ca.crt" 2>/dev/null
-  fi
-  if [ "$(cat "$certs/names" 2>/dev/null)" != "$names" ]; then
-    openssl req -newkey rsa:2048 -nodes -subj "/CN=${names%% *}" -keyout "$certs/server.key" -out "$certs/server.csr" 2>/dev/null
-    openssl x509 -req -in "$certs/server.csr" -CA "$certs/ca.crt" -CAkey "$certs/ca.key" -CAcreateserial -days 365 \
-      -extfile <(echo "subjectAltName=DNS:${names// /,DNS:}") -out "$certs/server.crt" 2>/dev/null
-    echo "$names" > "$certs/names"
-  fi
-  if ! cmp -s "$certs/ca.crt" /usr/local/share/ca-certificates/omega-stand-in.crt; then
-    cp "$certs/ca.crt" /usr/local/share/ca-certificates/omega-stand-in.crt
+  local certs=$stubs/certs ca=/var/lib/omega-stand-in trusted=/usr/local/share/ca-certificates/omega-stand-in.crt
+  mkdir -p "$certs" "$ca" "$stubs/client" "$stubs/records"
+  # One CA a machine, trusted by the system and Mono; its name is new each time, as Mono's store
+  # keeps one certificate a name.
+  if [ ! -f "$ca/ca.key" ] || ! cmp -s "$ca/ca.crt" "$trusted"; then
+    openssl req -x509 -newkey rsa:2048 -nodes -days 365 -subj "/CN=Omega stand-in CA $(date +%s)" \
+      -keyout "$ca/ca.key" -out "$ca/ca.crt" 2>/dev/null
+    cp "$ca/ca.crt" "$trusted"
     update-ca-certificates >/dev/null 2>&1
+  fi
+  if [ "$(cat "$certs/names" 2>/dev/null)" != "$names $(md5sum < "$ca/ca.crt")" ]; then
+    openssl req -newkey rsa:2048 -nodes -subj "/CN=${names%% *}" -keyout "$certs/server.key" -out "$certs/server.csr" 2>/dev/null
+    openssl x509 -req -in "$certs/server.csr" -CA "$ca/ca.crt" -CAkey "$ca/ca.key" -CAcreateserial -days 365 \
+      -extfile <(echo "subjectAltName=DNS:${names// /,DNS:}") -out "$certs/server.crt" 2>/dev/null
+    echo "$names $(md5sum < "$ca/ca.crt")" > "$certs/names"
   fi
   # The addresses that the code names are never reached, whatever a run's settings say.
   ip route replace unreachable 203.0.113.10/32
