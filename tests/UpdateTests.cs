@@ -22,11 +22,16 @@ namespace Omega.Launcher.Tests
         private static string InFolder(string name) => Path.Combine(Launcher.Folder, name);
 
         [Fact]
-        public void SelfUpdateCheckRunsOnWhenTheServerVersionIsTheSame()
+        public void SelfUpdateCheckRunsOnWhenTheServerVersionIsTheSameOrItAnswersAnError()
         {
             Ui.Start();
-            Task check = Common.CheckVersionAsync();
-            Ui.Until(() => check.IsCompleted);
+            foreach (string client in new[] { "pelvatro", "unknown" })
+            {
+                Globals.clientName = client;
+                Task check = Common.CheckVersionAsync();
+                Ui.Until(() => check.IsCompleted);
+            }
+            Globals.clientName = "pelvatro";
             Assert.Null(Launcher.Record("UpdateLauncher.txt"));
         }
 
