@@ -23,6 +23,13 @@ namespace Omega.Launcher.Tests
         public static void Start()
         {
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            // After an Application.Exit (Play, the close icon) Mono's next modal loop ends at once; this
+            // one takes that exit, so that a message box waits for its answer again.
+            using (var drain = new Form { ShowInTaskbar = false })
+            {
+                drain.Shown += (s, e) => drain.Close();
+                drain.ShowDialog();
+            }
             Answered.Clear();
             answerer?.Dispose();
             answerer = new System.Windows.Forms.Timer { Interval = 100 };

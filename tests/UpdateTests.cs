@@ -63,7 +63,7 @@ namespace Omega.Launcher.Tests
                 Assert.True(exited);
                 Assert.Equal(0, launcher.ExitCode);
             }
-            Assert.Equal("/n pelvatro /ln Launcher-9.zip", Launcher.Record("UpdateLauncher.txt"));
+            Ui.Until(() => Launcher.Record("UpdateLauncher.txt") == "/n pelvatro /ln Launcher-9.zip");
         }
 
         [Fact]
@@ -164,8 +164,8 @@ namespace Omega.Launcher.Tests
             {
                 Ui.Call(Ui.Get(form, "radioButton1"), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
                 Ui.Click(form, "pic_Play");
-                Ui.Until(() => File.Exists(InFolder("welsalia_dx.started")));
-                Assert.Contains("welsalia_dx started from " + Launcher.Folder, File.ReadAllText(InFolder("welsalia_dx.started")));
+                string record = InFolder("welsalia_dx.started");
+                Ui.Until(() => File.Exists(record) && File.ReadAllText(record).Contains("welsalia_dx started from " + Launcher.Folder));
                 Assert.False(form.Visible);
                 Settings.Default.Reload();
                 Assert.True(Settings.Default.opengl);
