@@ -73,28 +73,28 @@ mono_env() {
   export PATH=$root/stubs/bin:$PATH MONO_IOMAP=all MONO_CONFIG=$stubs/mono.config LD_LIBRARY_PATH=$stubs${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}
 }
 
+# Builds $1 (src or tests) and the stand-ins, starts the server, and sets the launcher's environment.
+prepare() {
+  install
+  build "$1"
+  serve
+  out=$root/$1/bin/Debug/net48
+  here "$out/Omega.Launcher.exe.config"
+  mono_env
+}
+
 case "${1:-}" in
   test)
-    install
-    build tests
-    serve
-    out=$root/tests/bin/Debug/net48
+    prepare tests
     # The runner sits beside the tests, so that Application.StartupPath is the launcher's folder as in a real start.
     cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/* "$out/"
     # In the runner's own domain Mono reads the settings from the runner's config: it gets the tests' one.
     cp "$out/Omega.Launcher.Tests.dll.config" "$out/xunit.console.exe.config"
-    here "$out/Omega.Launcher.exe.config"
-    mono_env
     cd "$out"
     xvfb-run -a -s "-screen 0 1280x800x24" mono xunit.console.exe Omega.Launcher.Tests.dll -noshadow -noappdomain -parallel none
     ;;
   start)
-    install
-    build src
-    serve
-    out=$root/src/bin/Debug/net48
-    here "$out/Omega.Launcher.exe.config"
-    mono_env
+    prepare src
     cd "$out"
     if [ -n "${DISPLAY:-}" ]; then mono Omega.Launcher.exe; else xvfb-run -a -s "-screen 0 1280x800x24" mono Omega.Launcher.exe; fi
     ;;
