@@ -1576,7 +1576,17 @@ namespace Omega.Launcher
 		public static bool CheckDebuggerProcesses()
 		{
 			string[] blacklisted = new string[6] { "dnSpy", "x64dbg", "ollydbg", "ida", "httpdebugger", "wireshark" };
-			return Process.GetProcesses().Any((Process p) => blacklisted.Any((string b) => p.ProcessName.ToLower().Contains(b.ToLower())));
+			return Process.GetProcesses().Any(delegate(Process p)
+			{
+				try
+				{
+					return blacklisted.Any((string b) => p.ProcessName.ToLower().Contains(b.ToLower()));
+				}
+				catch (InvalidOperationException)
+				{
+					return false;
+				}
+			});
 		}
 
 		private void timer3_Tick(object sender, EventArgs e)

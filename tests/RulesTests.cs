@@ -1,10 +1,12 @@
+using System.Diagnostics;
 using System.IO;
+using System.Threading.Tasks;
 using Omega.Launcher.Source_files;
 using Xunit;
 
 namespace Omega.Launcher.Tests
 {
-    /// <summary>The rules the update jobs rest on: the patch list's line shapes and the file check.</summary>
+    /// <summary>The rules the jobs rest on: the patch list's line shapes, the file check and the anti-debug process check.</summary>
     public class RulesTests : System.IDisposable
     {
         public RulesTests() => Launcher.Clean();
@@ -45,6 +47,19 @@ namespace Omega.Launcher.Tests
                 Globals.Files.Add(new Globals.File { Name = "data/sized.txt", Hash = "cbf43926", Size = size });
                 Assert.Equal(outdated, FileChecker.AreFilesOutdated());
             }
+        }
+
+        [Fact]
+        public void CheckDebuggerProcessesSkipsProcessesThatEndWhileListed()
+        {
+            Task churn = Task.Run(() =>
+            {
+                for (int i = 0; i < 500; i++)
+                    using (Process process = Process.Start(new ProcessStartInfo("/bin/true") { UseShellExecute = false }))
+                        process.WaitForExit();
+            });
+            while (!churn.IsCompleted)
+                Assert.False(pForm.CheckDebuggerProcesses());
         }
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for the game client welsalia_dx.exe: records that it was started, and from where, in
-// welsalia_dx.started beside itself, says so, and stays open a few seconds as a game would.
+// welsalia_dx.started beside itself, and says so.
 using System;
 using System.IO;
 
@@ -11,6 +11,5 @@ class WelsaliaClient
         string line = "welsalia_dx started from " + folder + " in " + Environment.CurrentDirectory;
         File.AppendAllText(Path.Combine(folder, "welsalia_dx.started"), line + Environment.NewLine);
         Console.WriteLine(line);
-        System.Threading.Thread.Sleep(5000);
     }
 }
