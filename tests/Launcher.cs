@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Omega.Launcher.Properties;
 using Omega.Launcher.Source_files;
@@ -36,6 +37,16 @@ namespace Omega.Launcher.Tests
             Ui.Set(typeof(ListDownloader), "previousList", new List<string>());
             Ui.Set(typeof(FileDownloader), "curFile", 0);
             Ui.Set(typeof(FileDownloader), "totalBytesDownloaded", 0L);
+        }
+
+        /// <summary>A new user's settings: Mono's user.config, in the folder of the runner's company, deleted and read back.</summary>
+        public static void NewUser()
+        {
+            var company = (AssemblyCompanyAttribute)Attribute.GetCustomAttribute(Assembly.GetEntryAssembly(), typeof(AssemblyCompanyAttribute));
+            string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), company.Company);
+            foreach (string file in Directory.GetFiles(folder, "user.config", SearchOption.AllDirectories))
+                File.Delete(file);
+            Settings.Default.Reload();
         }
 
         /// <summary>Copies the stand-in server's update data into the launcher's folder.</summary>

@@ -127,6 +127,11 @@ namespace Omega.Launcher.Tests
         [Fact]
         public void DirectDownloadExtractsTheClientAndSavesItsVersion()
         {
+            // A new user's first start: no user.config, the settings saved once as pForm_Load does without data.zip, and read back.
+            Launcher.NewUser();
+            Settings.Default.verc_update = 0;
+            Settings.Default.Save();
+            Settings.Default.Reload();
             using (pForm form = Launcher.Loaded())
             {
                 Assert.True(Launcher.Shown(form, "pic_Download"));
