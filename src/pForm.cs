@@ -634,7 +634,7 @@ namespace Omega.Launcher
 		{
 			Invoke((Action)delegate
 			{
-				if (FileChecker.AreFilesOutdated())
+				if (!FileChecker.AreFilesOutdated())
 				{
 					showPlay(parameter: true);
 					showUpdate(parameter: false);
@@ -755,7 +755,7 @@ namespace Omega.Launcher
 					File.Delete(tempFilePath);
 					Invoke((Action)delegate
 					{
-						if (FileChecker.AreFilesOutdated())
+						if (!FileChecker.AreFilesOutdated())
 						{
 							showPlay(parameter: true);
 						}

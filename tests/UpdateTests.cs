@@ -140,6 +140,8 @@ namespace Omega.Launcher.Tests
                 Assert.Contains(Ui.Answered, a => a.Contains("atualizado com sucesso"));
                 Assert.True(File.Exists(InFolder("welsalia_dx.exe")));
                 Assert.True(File.Exists(InFolder("data.zip")));
+                Assert.True(Launcher.Shown(form, "pic_Update"));
+                Assert.False(Launcher.Shown(form, "pic_Play"));
                 Settings.Default.Reload();
                 Assert.Equal("2.0", Settings.Default.vergame);
             }
@@ -158,6 +160,8 @@ namespace Omega.Launcher.Tests
                 Assert.NotEmpty(Directory.GetFiles(tokens));
                 Assert.True(File.Exists(InFolder("welsalia_dx.exe")));
                 Assert.Equal(100, ((ProgressBar)Ui.Get(form, "myProgress")).Value);
+                Assert.True(Launcher.Shown(form, "pic_Update"));
+                Assert.False(Launcher.Shown(form, "pic_Play"));
             }
         }
 
