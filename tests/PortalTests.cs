@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
@@ -69,11 +70,15 @@ namespace Omega.Launcher.Tests
                 var calendar = (pCalendar)Ui.Get(form, "calendar");
                 var title = (Label)Ui.Get(calendar, "lblMonthYear");
                 Ui.Until(() => title.Text != "label1");
-                Ui.Set(calendar, "currentMonth", 12);
+                Ui.Set(calendar, "currentMonth", 11);
                 Ui.Set(calendar, "currentYear", 2026);
 
+                // A second click while the first month still loads: only the last month is drawn.
+                Ui.Click(calendar, "pic_Adv");
                 Ui.Click(calendar, "pic_Adv");
                 Ui.Until(() => title.Text.EndsWith(" 2027"));
+                Ui.Wait(500);
+                Assert.Equal(31, ((Control)Ui.Get(calendar, "tableDate")).Controls.Count);
                 Assert.Equal(new[] { "5" }, EventDays(calendar).Select(day => day.Text));
                 Ui.Click(calendar, "pic_Rtn");
                 Ui.Until(() => title.Text.EndsWith(" 2026"));
@@ -81,6 +86,19 @@ namespace Omega.Launcher.Tests
                 Assert.Equal(new[] { "10", "11", "12" }, days.Select(day => day.Text));
                 Ui.Call(days[0], "OnClick", EventArgs.Empty);
                 Assert.Equal("Natal 2x\r\nExperiencia em dobro no fim de semana.", ((TextBox)Ui.Get(calendar, "eventTextBox")).Text);
+
+                // A "null" answer gives the built-in event, as a failed fetch does.
+                string events = Path.Combine(Launcher.Stubs, "data", "calendar.json"), saved = File.ReadAllText(events);
+                try
+                {
+                    File.WriteAllText(events, "null");
+                    Ui.Click(calendar, "pic_Rtn");
+                    Ui.Until(() => title.Text == CultureInfo.CurrentCulture.DateTimeFormat.GetMonthName(11) + " 2026");
+                }
+                finally
+                {
+                    File.WriteAllText(events, saved);
+                }
 
                 Ui.Click(calendar, "pic_Close");
                 Assert.False(calendar.Visible);

@@ -138,7 +138,7 @@ namespace Omega.Launcher.Forms
                         var root = doc.RootElement;
 
                         // GetProperty throws KeyNotFoundException when a key is missing. That is
-                        // caught by the general handler, which returns without any message.
+                        // caught by the general handler, which shows its message and returns.
                         connectIp = root.GetProperty("connectIp").GetString();
                         Settings.Default.ip_game = connectIp;
                         Settings.Default.Save();
@@ -159,8 +159,9 @@ namespace Omega.Launcher.Forms
                     MessageBox.Show("Erro no JSON: " + jsonEx.Message);
                     return;
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    MessageBox.Show("Erro: " + ex.Message);
                     return;
                 }
             }

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Net;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -49,15 +50,13 @@ namespace Omega.Launcher.Forms
         }
 
         /// <summary>
-        /// Rebuilds the whole grid for one month. The cells are cleared first, so each call
-        /// replaces the old cells rather than adding to them. If the fetch fails for any reason,
-        /// the single built-in event is used instead.
+        /// Rebuilds the whole grid for one month. The cells are cleared once the events are in, so
+        /// each call replaces the old cells rather than adding to them, and a load that another
+        /// click has overtaken draws nothing. If the fetch fails for any reason, or brings no
+        /// list, the single built-in event is used instead.
         /// </summary>
         private async Task LoadCalendar(int month, int year)
         {
-            tableDate.Controls.Clear();
-            eventTextBox.Text = "";
-
             // Carrega eventos do site
             List<CalendarEvent> events = new List<CalendarEvent>();
             try
@@ -66,17 +65,29 @@ namespace Omega.Launcher.Forms
                 {
                     client.Headers.Add("User-Agent", "Valtoria_Launcher");
                     string json = await client.DownloadStringTaskAsync("https://game-portal.example/launcher/calendar.php");
-                    events = JsonConvert.DeserializeObject<List<CalendarEvent>>(json);
+                    events = JsonConvert.DeserializeObject<List<CalendarEvent>>(json) ?? throw new JsonSerializationException();
                 }
             }
             catch
             {
-                // Any failure lands here, whether network, HTTP or JSON. Deserialize returns null
-                // on a literal "null" body, so only a failed fetch is covered, not an empty reply.
+                // Any failure lands here, whether network, HTTP or JSON, and so does an empty or
+                // "null" body.
                 events = JsonConvert.DeserializeObject<List<CalendarEvent>>(@"[
                     {""datefrom"": ""2025-07-25"", ""until"": ""2025-07-28"", ""name"": ""Bestiary 5x"", ""description"": ""Bestiario 5x (padrao e 3x).""}
                 ]");
             }
+
+            if (month != currentMonth || year != currentYear)
+            {
+                return;
+            }
+            foreach (Control old in tableDate.Controls.Cast<Control>().ToList())
+            {
+                foreach (Control label in old.Controls) label.Font.Dispose();
+                old.Dispose();
+            }
+            tableDate.Controls.Clear();
+            eventTextBox.Text = "";
 
             DateTime firstDay = new DateTime(year, month, 1);
             // DayOfWeek counts Sunday as 0. Adding 6 mod 7 makes Monday column 0 and Sunday column
@@ -113,10 +124,12 @@ namespace Omega.Launcher.Forms
                     CalendarEvent dayEvent = null;
                     foreach (CalendarEvent evt in events)
                     {
-                        // Parse uses the current culture and throws on a malformed or missing
-                        // date. Nothing here catches that, so it escapes the async load.
-                        DateTime start = DateTime.Parse(evt.datefrom);
-                        DateTime end = DateTime.Parse(evt.until);
+                        // The dates are read in the current culture; an event whose date is
+                        // missing or malformed marks no day.
+                        if (!DateTime.TryParse(evt.datefrom, out DateTime start) || !DateTime.TryParse(evt.until, out DateTime end))
+                        {
+                            continue;
+                        }
                         // Both ends are inclusive. When events overlap, the first one in list
                         // order wins.
                         if (start.Date <= cellDate.Date && end.Date >= cellDate.Date)
