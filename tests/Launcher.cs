@@ -29,7 +29,7 @@ namespace Omega.Launcher.Tests
         {
             foreach (string file in new[] { "data.zip", "welsalia_dx.exe", "welsalia_dx.started" })
                 File.Delete(Path.Combine(Folder, file));
-            foreach (string dir in new[] { "conf", "data", "bin", Path.Combine(Stubs, "build", "records") })
+            foreach (string dir in new[] { "conf", "data", "bin", "assets", "assets_opacidade", Path.Combine(Stubs, "build", "records") })
                 if (Directory.Exists(Path.Combine(Folder, dir))) Directory.Delete(Path.Combine(Folder, dir), true);
             Settings.Default.Reset();
             Globals.Files.Clear();

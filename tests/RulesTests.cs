@@ -26,9 +26,9 @@ namespace Omega.Launcher.Tests
                 Assert.Equal("https://welsalia74.example/c.zip", Globals.ClientDownloadUrl);
                 ListProcessor.AddFile("2.5 https://welsalia74.example/d.zip");
                 Assert.Equal(2, form.updateVer);
-                ListProcessor.AddFile("bin/a.dll ABCDEF12 1024");
+                ListProcessor.AddFile("bin/a.dll ABCDEF12 16777217");
                 Globals.File file = Assert.Single(Globals.Files);
-                Assert.Equal(("bin/a.dll", "abcdef12", 1024L), (file.Name, file.Hash, file.Size));
+                Assert.Equal(("bin/a.dll", "abcdef12", 16777217L), (file.Name, file.Hash, file.Size));
                 ListProcessor.AddFile("a b c d");
                 Assert.Contains(Ui.Answered, a => a.Contains("Formato inválido da linha: a b c d"));
                 Assert.Single(Globals.Files);
@@ -47,6 +47,17 @@ namespace Omega.Launcher.Tests
                 Globals.Files.Add(new Globals.File { Name = "data/sized.txt", Hash = "cbf43926", Size = size });
                 Assert.Equal(outdated, FileChecker.AreFilesOutdated());
             }
+        }
+
+        [Fact]
+        public void ToggleAssetsFolderWithoutTheOriginalKeepsAssetsAndSaysSo()
+        {
+            Ui.Start();
+            string assets = Path.Combine(Launcher.Folder, "assets");
+            Directory.CreateDirectory(assets);
+            Common.ToggleAssetsFolder();
+            Assert.True(Directory.Exists(assets));
+            Assert.Contains(Ui.Answered, a => a.StartsWith("Error: Error toggling assets folder"));
         }
 
         [Fact]

@@ -113,6 +113,8 @@ namespace Omega.Launcher.Tests
             Launcher.CopyUpdateData();
             File.WriteAllText(InFolder("conf/client.json"), "{}");
             File.Delete(InFolder("data/news.txt"));
+            // A network that answers no ping: the server check decides.
+            Settings.Default["pingHost"] = "no-such-host.invalid";
             using (pForm form = Launcher.Loaded())
             {
                 Ui.Click(form, "pic_Update");

@@ -157,7 +157,7 @@ namespace Omega.Launcher.Source_files
         
         /// <summary>
         /// Moves assets to assets_opacidade and assets_original to assets. A second call fails
-        /// because assets_original is gone.
+        /// because assets_original is gone, and says so.
         /// </summary>
         public static void ToggleAssetsFolder()
         {
@@ -171,18 +171,26 @@ namespace Omega.Launcher.Source_files
                 if (Directory.Exists(assetsPath))
                 {
 
-                    // If the second move fails, the first has already happened and assets is left
-                    // missing. Any exception is swallowed.
+                    // If the second move fails, the first is undone, so assets stays in place.
                     Directory.Move(assetsPath, temporaryPath);
-                    Directory.Move(originalPath, assetsPath);
+                    try
+                    {
+                        Directory.Move(originalPath, assetsPath);
+                    }
+                    catch
+                    {
+                        Directory.Move(temporaryPath, assetsPath);
+                        throw;
+                    }
                 }
                 else
                 {
                     MessageBox.Show("Assets folder not found.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show("Error toggling assets folder: " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
     }

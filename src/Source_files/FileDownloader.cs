@@ -204,10 +204,9 @@ namespace Omega.Launcher.Source_files
             using (var response = await Client.GetAsync(url, HttpCompletionOption.ResponseHeadersRead))
             {
                 response.EnsureSuccessStatusCode();
-                string content = await response.Content.ReadAsStringAsync();
                 using (var memoryStream = new MemoryStream())
                 {
-                    byte[] contentBytes = Encoding.UTF8.GetBytes(content);
+                    byte[] contentBytes = await response.Content.ReadAsByteArrayAsync();
                     await memoryStream.WriteAsync(contentBytes, 0, contentBytes.Length);
                     memoryStream.Position = 0;
                     using (var fileStream = new FileStream(fullPath, FileMode.Create, FileAccess.Write))
@@ -220,7 +219,7 @@ namespace Omega.Launcher.Source_files
                     double downloadedMB = contentLength / 1024.0 / 1024.0;
                     double totalMB = contentLength / 1024.0 / 1024.0;
                     Common.ChangeStatus("DOWNLOADFILE", new string[] { Path.GetFileName(file), downloadedMB.ToString("0.00") + " MB", totalMB.ToString("0.00") + " MB" });
-                    Common.UpdateCompleteProgress((totalBytesDownloaded * 100) / Globals.FullSize);
+                    Common.UpdateCompleteProgress(((Globals.CompleteSize + totalBytesDownloaded) * 100) / Globals.FullSize);
                     Common.UpdateCurrentProgress(100, 0);
                     Globals.pForm.updatelblDownload($"{curFile + 1} / {Globals.OldFiles.Count} Files");
                 }
@@ -254,7 +253,7 @@ namespace Omega.Launcher.Source_files
 
                         Globals.pForm.Invoke(new Action(() => {
                             Common.ChangeStatus("DOWNLOADFILE", new string[] { Path.GetFileName(file), $"{downloadedSize:0.00} MB", $"{totalSize:0.00} MB" });
-                            Common.UpdateCompleteProgress((totalBytesDownloaded * 100) / Globals.FullSize);
+                            Common.UpdateCompleteProgress(((Globals.CompleteSize + totalBytesDownloaded) * 100) / Globals.FullSize);
                             Common.UpdateCurrentProgress(totalBytes > 0 ? (int)((bytesReadTotal * 100) / totalBytes) : 0, speed);
                             Globals.pForm.updatelblDownload($"{curFile + 1} / {Globals.OldFiles.Count} files");
                         }));

@@ -44,12 +44,12 @@ namespace Omega.Launcher.Source_files
                     string fileName = entry[0];
                     string fileHash = entry[1].ToLower();
 
-                    // Parse size as float and convert to long
-                    if (!float.TryParse(entry[2], out float fileSizeFloat))
+                    // Parse size as double (exact up to 2^53 bytes) and convert to long
+                    if (!double.TryParse(entry[2], out double fileSizeDouble))
                     {
                         throw new ArgumentException("Tamanho inválido na linha: " + file);
                     }
-                    long fileSize = (long)Math.Floor(fileSizeFloat); // Converte float para long
+                    long fileSize = (long)Math.Floor(fileSizeDouble); // Converte double para long
 
                     Console.WriteLine($"Adicionando arquivo: {fileName}, Hash: {fileHash}, Tamanho: {fileSize}");
                     Globals.File newEntry = new Globals.File

@@ -20,7 +20,8 @@ namespace Omega.Launcher.Source_files
         public static async void CheckNetwork()
         {
             Common.ChangeStatus("CONNECTING");
-            if (!await IsInternetAvailable())
+            // ICMP may be blocked where the web is not: without a ping reply the server check decides.
+            if (!await IsInternetAvailable() && !await CheckServerAsync())
             {
                 Application.Exit();
                 return;
