@@ -450,6 +450,7 @@ namespace Omega.Launcher
 				}
 				string url = carrosselItems[imagemAtual].image;
 				Image img = await BaixarImagemAsync(url);
+				Image previous = PicCarrousell.Image;
 				if (img != null)
 				{
 					PicCarrousell.Image = img;
@@ -458,6 +459,7 @@ namespace Omega.Launcher
 				{
 					PicCarrousell.Image = null;
 				}
+				previous?.Dispose();
 				await updateping();
 				timer1.Enabled = true;
 			}
@@ -474,8 +476,8 @@ namespace Omega.Launcher
 				using HttpClient client = new HttpClient();
 				using HttpResponseMessage response = await client.GetAsync(url);
 				response.EnsureSuccessStatusCode();
-				using Stream stream = await response.Content.ReadAsStreamAsync();
-				return Image.FromStream(stream);
+				// The image reads its stream for its whole life, so it keeps one of its own.
+				return Image.FromStream(new MemoryStream(await response.Content.ReadAsByteArrayAsync()));
 			}
 			catch (Exception)
 			{
@@ -618,6 +620,12 @@ namespace Omega.Launcher
 					MessageBox.Show("Download and extraction completed successfully!", "Success", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 					UpdateUIAfterDownload();
 					checkCked = false;
+				}
+				else
+				{
+					// The client's folder is already there: nothing is downloaded, and the buttons come back.
+					UpdateUIAfterDownload();
+					updatelblDownload();
 				}
 			}
 			catch (Exception ex)
@@ -811,11 +819,11 @@ namespace Omega.Launcher
 			string fileName = "";
 			if (!radioButton1.Checked && radioButton2.Checked)
 			{
-				fileName = Globals.BinaryGL;
+				fileName = Globals.BinaryDX;
 			}
 			else if (radioButton1.Checked && !radioButton2.Checked)
 			{
-				fileName = Globals.BinaryDX;
+				fileName = Globals.BinaryGL;
 			}
 			switch (status)
 			{
@@ -1246,7 +1254,7 @@ namespace Omega.Launcher
 		private bool tibiaRunning()
 		{
 			string fullPath = Path.GetFullPath("bin\\cliente.exe");
-			Process[] processesByName = Process.GetProcessesByName("client");
+			Process[] processesByName = Process.GetProcessesByName(Path.GetFileNameWithoutExtension(fullPath));
 			foreach (Process process in processesByName)
 			{
 				try
@@ -1636,11 +1644,11 @@ namespace Omega.Launcher
 				int height = currentSize.Height;
 				if (width != targetSize.Width)
 				{
-					width = checked(width + (hovering ? step : (-step)));
+					width = checked(width + ((width < targetSize.Width) ? step : (-step)));
 				}
 				if (height != targetSize.Height)
 				{
-					height = checked(height + (hovering ? step : (-step)));
+					height = checked(height + ((height < targetSize.Height) ? step : (-step)));
 				}
 				currentControl.Size = new Size(width, height);
 				int offsetX = checked(width - originalSize.Width) / 2;

@@ -34,6 +34,7 @@ namespace Omega.Launcher.Tests
             Settings.Default.Reset();
             Globals.Files.Clear();
             Globals.OldFiles.Clear();
+            Globals.BinaryDX = "welsalia_dx.exe";
             Ui.Set(typeof(ListDownloader), "previousList", new List<string>());
             Ui.Set(typeof(FileDownloader), "curFile", 0);
             Ui.Set(typeof(FileDownloader), "totalBytesDownloaded", 0L);

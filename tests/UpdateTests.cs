@@ -157,6 +157,13 @@ namespace Omega.Launcher.Tests
             Settings.Default.methodDownload = "google";
             using (pForm form = Launcher.Loaded())
             {
+                // With the client's bin folder already there nothing is downloaded, and the buttons come back.
+                Directory.CreateDirectory(InFolder("bin"));
+                Ui.Click(form, "pic_Download");
+                Assert.True(Launcher.Shown(form, "pic_Update"));
+                Assert.False(Launcher.Shown(form, "myProgress"));
+                Directory.Delete(InFolder("bin"));
+
                 Ui.Click(form, "pic_Download");
                 Ui.Until(() => Ui.Answered.Any(a => a.Contains("Download and extraction completed successfully!")), 60);
                 Assert.NotEmpty(Directory.GetFiles(tokens));
@@ -171,6 +178,8 @@ namespace Omega.Launcher.Tests
         public void PlayStartsTheClientSavesTheChoiceAndClosesTheLauncher()
         {
             File.Copy(Path.Combine(Launcher.Stubs, "build", "client", "welsalia_dx.exe"), InFolder("welsalia_dx.exe"));
+            // Open GL starts the GL binary, not the Direct X one.
+            Globals.BinaryDX = "welsalia_directx.exe";
             using (pForm form = Launcher.Loaded())
             {
                 Ui.Call(Ui.Get(form, "radioButton1"), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
