@@ -623,7 +623,9 @@ namespace Omega.Launcher
 				}
 				else
 				{
-					// The client's folder is already there: nothing is downloaded, and the buttons come back.
+					// The client's folder is already there: nothing is downloaded. Once the caller's own lines
+					// have run (Force Download locks the cog panel), the buttons and the panel come back.
+					await Task.Yield();
 					UpdateUIAfterDownload();
 					updatelblDownload();
 				}

@@ -157,11 +157,14 @@ namespace Omega.Launcher.Tests
             Settings.Default.methodDownload = "google";
             using (pForm form = Launcher.Loaded())
             {
-                // With the client's bin folder already there nothing is downloaded, and the buttons come back.
+                // With the client's bin folder already there nothing is downloaded, and the buttons and the cog panel come back.
                 Directory.CreateDirectory(InFolder("bin"));
-                Ui.Click(form, "pic_Download");
-                Assert.True(Launcher.Shown(form, "pic_Update"));
+                Ui.Click(form, "button6");
+                Ui.Until(() => Launcher.Shown(form, "pic_Update"));
                 Assert.False(Launcher.Shown(form, "myProgress"));
+                Ui.Click(form, "pictureBox10");
+                Assert.True(Launcher.Shown(form, "advanced"));
+                Ui.Click(form, "pictureBox10");
                 Directory.Delete(InFolder("bin"));
 
                 Ui.Click(form, "pic_Download");
