@@ -86,7 +86,6 @@ namespace Omega.Launcher.Forms
                 foreach (Control label in old.Controls) label.Font.Dispose();
                 old.Dispose();
             }
-            tableDate.Controls.Clear();
             eventTextBox.Text = "";
 
             DateTime firstDay = new DateTime(year, month, 1);
