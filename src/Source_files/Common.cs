@@ -1,4 +1,4 @@
-using Cyclic.Redundancy.Check;
+using Force.Crc32;
 using Newtonsoft.Json;
 using System;
 using System.Diagnostics;
@@ -58,7 +58,7 @@ namespace Omega.Launcher.Source_files
 
             try
             {
-                using (var crc = new CRC())
+                using (var crc = new Crc32Algorithm())
                 {
                     using (FileStream fileStream = File.OpenRead(name))
                     {
