@@ -57,11 +57,11 @@ namespace Omega.Launcher
 			}
 		}
 
-		private int _Val;
+		private int lastProgressValue;
 
 		public bool IsLoaded { get; private set; }
 
-		public bool checkCked { get; private set; }
+		public bool isBusy { get; private set; }
 
 		public bool canUpdate { get; private set; }
 
@@ -99,7 +99,7 @@ namespace Omega.Launcher
 
 		public int trys = 0;
 
-		public int tryh = 6;
+		public int hintTicks = 6;
 
 		private int currentHintIndex = 0;
 
@@ -187,7 +187,7 @@ namespace Omega.Launcher
 
 		private Button button5;
 
-		private Timer LenteVarifocal;
+		private Timer antiDebugTimer;
 
 		private Timer hoverTimer;
 
@@ -232,11 +232,11 @@ namespace Omega.Launcher
 			Controls.Add(myProgress);
 		}
 
-		private void carroselEnable(bool function)
+		private void carroselEnable(bool visible)
 		{
-			button3.Visible = function;
-			btnPausePlay.Visible = function;
-			btnNext.Visible = function;
+			button3.Visible = visible;
+			btnPausePlay.Visible = visible;
+			btnNext.Visible = visible;
 		}
 
 		private async void pForm_Load(object sender, EventArgs e)
@@ -251,20 +251,20 @@ namespace Omega.Launcher
 			bool hasDataZip = File.Exists(Globals.datazip);
 			if (Directory.Exists(Path.Combine(Application.StartupPath, "assets_original")) && !Directory.Exists(Path.Combine(Application.StartupPath, "assets_opacidade")))
 			{
-				showDownload(parameter: true);
+				showDownload(visible: true);
 				Settings.Default.verc_update = 0;
 				Settings.Default.Save();
 			}
 			if (!hasDataZip)
 			{
-				showDownload(parameter: true);
+				showDownload(visible: true);
 				Settings.Default.verc_update = 0;
 				Settings.Default.Save();
 			}
 			await ListDownloader.DownloadListAsync();
 			if (versionDownload())
 			{
-				showDownload(parameter: true);
+				showDownload(visible: true);
 			}
 			await CarregarImagens();
 			try
@@ -272,12 +272,12 @@ namespace Omega.Launcher
 				int verc_update = Settings.Default.verc_update;
 				if (updateVer != verc_update)
 				{
-					showUpdate(parameter: true);
-					showPlay(parameter: false);
+					showUpdate(visible: true);
+					showPlay(visible: false);
 				}
 				else
 				{
-					showPlay(parameter: true);
+					showPlay(visible: true);
 				}
 				lblClientVer.Text = "Client Version: " + Globals.pForm.clientVer;
 			}
@@ -290,8 +290,8 @@ namespace Omega.Launcher
 			IsLoaded = true;
 			if (FileChecker.AreFilesOutdated())
 			{
-				showUpdate(parameter: true);
-				showPlay(parameter: false);
+				showUpdate(visible: true);
+				showPlay(visible: false);
 			}
 			hoverTimer = new Timer();
 			hoverTimer.Interval = 10;
@@ -347,7 +347,7 @@ namespace Omega.Launcher
 					carrosselItems = JsonConvert.DeserializeObject<List<CarrosselItem>>(json);
 					if (carrosselItems == null || carrosselItems.Count == 0)
 					{
-						carroselEnable(function: false);
+						carroselEnable(visible: false);
 					}
 					else
 					{
@@ -365,7 +365,7 @@ namespace Omega.Launcher
 			}
 			catch (HttpRequestException)
 			{
-				carroselEnable(function: false);
+				carroselEnable(visible: false);
 			}
 			catch (JsonException ex)
 			{
@@ -554,7 +554,7 @@ namespace Omega.Launcher
 		{
 			try
 			{
-				showStatus(parameter: true);
+				showStatus(visible: true);
 				string directoryPath = Path.Combine(Application.StartupPath, "bin");
 				string tempFilePath = Path.Combine(Application.StartupPath, "arquivo_baixado.temp");
 				if (!Directory.Exists(directoryPath))
@@ -591,7 +591,7 @@ namespace Omega.Launcher
 									int progressPercentage = checked((int)(downloadedBytes * 100 / totalBytes.Value));
 									Invoke((Action)delegate
 									{
-										updProgess(progressPercentage, totalBytes.Value);
+										updProgress(progressPercentage, totalBytes.Value);
 									});
 								}
 							};
@@ -611,15 +611,15 @@ namespace Omega.Launcher
 					File.Delete(tempFilePath);
 					Invoke((Action)delegate
 					{
-						updProgess(100, totalBytes ?? 100);
+						updProgress(100, totalBytes ?? 100);
 					});
 					Invoke((Action)delegate
 					{
-						showStatus(parameter: false);
+						showStatus(visible: false);
 					});
 					MessageBox.Show("Download and extraction completed successfully!", "Success", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 					UpdateUIAfterDownload();
-					checkCked = false;
+					isBusy = false;
 				}
 				else
 				{
@@ -635,7 +635,7 @@ namespace Omega.Launcher
 				MessageBox.Show("Error during download or extraction: " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				Invoke((Action)delegate
 				{
-					updProgess(0, 0L);
+					updProgress(0, 0L);
 				});
 			}
 		}
@@ -646,16 +646,16 @@ namespace Omega.Launcher
 			{
 				if (!FileChecker.AreFilesOutdated())
 				{
-					showPlay(parameter: true);
-					showUpdate(parameter: false);
+					showPlay(visible: true);
+					showUpdate(visible: false);
 				}
 				else
 				{
-					showPlay(parameter: false);
-					showUpdate(parameter: true);
+					showPlay(visible: false);
+					showUpdate(visible: true);
 				}
 				lblClientVer.Text = "Client Version: " + clientVer;
-				showStatus(parameter: false);
+				showStatus(visible: false);
 				updatelblDownload("Download completed.");
 			});
 		}
@@ -685,17 +685,17 @@ namespace Omega.Launcher
 		{
 			try
 			{
-				showStatus(parameter: true);
+				showStatus(visible: true);
 				_ = Path.Combine(Application.StartupPath, "bin");
 				string tempFilePath = Path.Combine(Application.StartupPath, "client_download.temp");
 				timer1.Stop();
 				timer1.Enabled = false;
 				showBuffering();
-				showStatus(parameter: true);
+				showStatus(visible: true);
 				if (string.IsNullOrEmpty(Globals.ClientDownloadUrl))
 				{
 					MessageBox.Show("URL de download não definida.", "Erro", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-					updProgess(0, 0L);
+					updProgress(0, 0L);
 				}
 				else
 				{
@@ -725,7 +725,7 @@ namespace Omega.Launcher
 									int progress = checked((int)(downloadedBytes * 100 / totalBytes.Value));
 									Invoke((Action)delegate
 									{
-										updProgess(progress, totalBytes.Value);
+										updProgress(progress, totalBytes.Value);
 									});
 								}
 							}
@@ -742,21 +742,21 @@ namespace Omega.Launcher
 						{
 							int totalEntries = archive.Entries.Count((IArchiveEntry entry) => !entry.IsDirectory);
 							int extractedCount = 0;
-							foreach (IArchiveEntry entry2 in archive.Entries)
+							foreach (IArchiveEntry entry in archive.Entries)
 							{
-								if (!entry2.IsDirectory)
+								if (!entry.IsDirectory)
 								{
-									entry2.WriteToDirectory(Application.StartupPath, new ExtractionOptions
+									entry.WriteToDirectory(Application.StartupPath, new ExtractionOptions
 									{
 										ExtractFullPath = true,
 										Overwrite = true
 									});
 									extractedCount = checked(extractedCount + 1);
-									int progress2 = checked(extractedCount * 100) / totalEntries;
+									int progress = checked(extractedCount * 100) / totalEntries;
 									Invoke((Action)delegate
 									{
 										updatelblDownload($"Extraindo arquivos... ({extractedCount}/{totalEntries})");
-										myProgress.Value = progress2;
+										myProgress.Value = progress;
 									});
 								}
 							}
@@ -767,15 +767,15 @@ namespace Omega.Launcher
 					{
 						if (!FileChecker.AreFilesOutdated())
 						{
-							showPlay(parameter: true);
+							showPlay(visible: true);
 						}
 						else
 						{
-							showUpdate(parameter: true);
+							showUpdate(visible: true);
 						}
-						updProgess(100, 100L);
+						updProgress(100, 100L);
 						updatelblDownload("Extração concluída.");
-						showStatus(parameter: false);
+						showStatus(visible: false);
 					});
 					MessageBox.Show("Cliente '" + Globals.NomeServer + "' atualizado com sucesso.", "Sucesso", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 					Settings.Default.vergame = Globals.pForm.clientVer;
@@ -785,7 +785,7 @@ namespace Omega.Launcher
 			catch (Exception ex)
 			{
 				MessageBox.Show("Erro ao baixar ou extrair o cliente: " + ex.Message, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-				updProgess(0, 0L);
+				updProgress(0, 0L);
 				Invoke((Action)delegate
 				{
 					updatelblDownload("Erro na extração.");
@@ -798,7 +798,7 @@ namespace Omega.Launcher
 			updatelblDownload("Get information from server");
 		}
 
-		public void updProgess(int value, long totalVal)
+		public void updProgress(int value, long totalVal)
 		{
 			Invoke((Action)delegate
 			{
@@ -807,10 +807,10 @@ namespace Omega.Launcher
 					long downloadedMb = checked(totalVal / 100 * value) / 1000 / 1000;
 					long totalMb = totalVal / 1000 / 1000;
 					updatelblDownload($"{downloadedMb} | {totalMb} MB");
-					if (value != _Val)
+					if (value != lastProgressValue)
 					{
 						myProgress.Value = value;
-						_Val = value;
+						lastProgressValue = value;
 					}
 				}
 			});
@@ -851,9 +851,9 @@ namespace Omega.Launcher
 				}
 				break;
 			case 1:
-				showStatus(parameter: true);
+				showStatus(visible: true);
 				Networking.CheckNetwork();
-				showUpdate(parameter: false);
+				showUpdate(visible: false);
 				break;
 			}
 		}
@@ -868,8 +868,8 @@ namespace Omega.Launcher
 				}
 				else if (canUpdate)
 				{
-					showUpdate(parameter: true);
-					showPlay(parameter: false);
+					showUpdate(visible: true);
+					showPlay(visible: false);
 				}
 			}
 			timer1.Stop();
@@ -1278,9 +1278,9 @@ namespace Omega.Launcher
 		{
 			if (!tibiaRunning())
 			{
-				showDownload(parameter: false);
-				showUpdate(parameter: false);
-				showPlay(parameter: false);
+				showDownload(visible: false);
+				showUpdate(visible: false);
+				showPlay(visible: false);
 				switch (Settings.Default.methodDownload)
 				{
 				case "google":
@@ -1393,15 +1393,15 @@ namespace Omega.Launcher
 			{
 				if (hints.Count > 0)
 				{
-					if (tryh >= 5)
+					if (hintTicks >= 5)
 					{
 						lblHints.Text = hints[currentHintIndex];
 						currentHintIndex = checked(currentHintIndex + 1) % hints.Count;
-						tryh = 0;
+						hintTicks = 0;
 					}
 					else
 					{
-						tryh = checked(tryh + 1);
+						hintTicks = checked(hintTicks + 1);
 					}
 				}
 			}
@@ -1489,10 +1489,10 @@ namespace Omega.Launcher
 		{
 		}
 
-		public void showUpdate(bool parameter = false)
+		public void showUpdate(bool visible = false)
 		{
-			pic_Update.Visible = parameter;
-			pic_Update.Enabled = parameter;
+			pic_Update.Visible = visible;
+			pic_Update.Enabled = visible;
 		}
 
 		private void treeView1_AfterSelect(object sender, TreeViewEventArgs e)
@@ -1503,9 +1503,9 @@ namespace Omega.Launcher
 		{
 			if (!tibiaRunning())
 			{
-				showDownload(parameter: false);
-				showUpdate(parameter: false);
-				showPlay(parameter: false);
+				showDownload(visible: false);
+				showUpdate(visible: false);
+				showPlay(visible: false);
 				switch (Settings.Default.methodDownload)
 				{
 				case "google":
@@ -1521,7 +1521,7 @@ namespace Omega.Launcher
 				Settings.Default.verc_update = 0;
 				Settings.Default.Save();
 				advanced.Visible = false;
-				checkCked = true;
+				isBusy = true;
 			}
 		}
 
@@ -1531,29 +1531,29 @@ namespace Omega.Launcher
 			{
 				Settings.Default.verc_update = 0;
 				Settings.Default.Save();
-				showUpdate(parameter: true);
+				showUpdate(visible: true);
 				advanced.Visible = false;
-				checkCked = true;
+				isBusy = true;
 			}
 		}
 
-		public void showPlay(bool parameter = false)
+		public void showPlay(bool visible = false)
 		{
-			pic_Play.Visible = parameter;
-			pic_Play.Enabled = parameter;
+			pic_Play.Visible = visible;
+			pic_Play.Enabled = visible;
 		}
 
-		public void showDownload(bool parameter = false)
+		public void showDownload(bool visible = false)
 		{
-			pic_Download.Visible = parameter;
-			pic_Download.Enabled = parameter;
+			pic_Download.Visible = visible;
+			pic_Download.Enabled = visible;
 		}
 
-		private void LenteVarifocal_Tick(object sender, EventArgs e)
+		private void antiDebugTimer_Tick(object sender, EventArgs e)
 		{
 			if (AntiDebug.IsBeingDebugged())
 			{
-				LenteVarifocal.Enabled = false;
+				antiDebugTimer.Enabled = false;
 				MessageBox.Show("Depuração detectada! O programa será encerrado.");
 				Application.Exit();
 			}
@@ -1569,18 +1569,18 @@ namespace Omega.Launcher
 			calendar.Show();
 		}
 
-		public void showStatus(bool parameter = false)
+		public void showStatus(bool visible = false)
 		{
-			lblDownload.Visible = parameter;
-			lblDownload.Enabled = parameter;
-			myProgress.Visible = parameter;
-			myProgress.Enabled = parameter;
-			checkCked = parameter;
-			pic_Download.Enabled = !parameter;
-			pic_Play.Enabled = !parameter;
-			pic_Update.Enabled = !parameter;
-			button4.Enabled = !parameter;
-			canUpdate = !parameter;
+			lblDownload.Visible = visible;
+			lblDownload.Enabled = visible;
+			myProgress.Visible = visible;
+			myProgress.Enabled = visible;
+			isBusy = visible;
+			pic_Download.Enabled = !visible;
+			pic_Play.Enabled = !visible;
+			pic_Update.Enabled = !visible;
+			button4.Enabled = !visible;
+			canUpdate = !visible;
 		}
 
 		public static bool CheckDebuggerProcesses()
@@ -1728,7 +1728,7 @@ namespace Omega.Launcher
 
 		private void pictureBox10_Click(object sender, EventArgs e)
 		{
-			if (!checkCked)
+			if (!isBusy)
 			{
 				advanced.Visible = !advanced.Visible;
 			}
@@ -1916,7 +1916,7 @@ namespace Omega.Launcher
 			button7 = new System.Windows.Forms.Button();
 			button6 = new System.Windows.Forms.Button();
 			button5 = new System.Windows.Forms.Button();
-			LenteVarifocal = new System.Windows.Forms.Timer(components);
+			antiDebugTimer = new System.Windows.Forms.Timer(components);
 			hoverTimer = new System.Windows.Forms.Timer(components);
 			radioButton1 = new System.Windows.Forms.RadioButton();
 			radioButton2 = new System.Windows.Forms.RadioButton();
@@ -2249,9 +2249,9 @@ namespace Omega.Launcher
 			button5.Text = "Force Update";
 			button5.UseVisualStyleBackColor = false;
 			button5.Click += new System.EventHandler(button5_Click_2);
-			LenteVarifocal.Enabled = true;
-			LenteVarifocal.Interval = 500;
-			LenteVarifocal.Tick += new System.EventHandler(LenteVarifocal_Tick);
+			antiDebugTimer.Enabled = true;
+			antiDebugTimer.Interval = 500;
+			antiDebugTimer.Tick += new System.EventHandler(antiDebugTimer_Tick);
 			hoverTimer.Enabled = true;
 			hoverTimer.Interval = 10;
 			hoverTimer.Tick += new System.EventHandler(timer3_Tick);

@@ -36,14 +36,14 @@ namespace Omega.Launcher.Source_files
         public static void UpdateCurrentProgress(int value, double speed = 0d)
         {
             if (value < 0 || value > 100) { return; }
-            Globals.pForm.updProgess(value, 0);
+            Globals.pForm.updProgress(value, 0);
         }
 
-        public static void updatestr()
+        public static void HidePlay()
         {
             Globals.pForm.showPlay(false);
         }
-        public static void workdid()
+        public static void ShowBuffering()
         {
           Globals.pForm.showBuffering();
         }
@@ -111,14 +111,14 @@ namespace Omega.Launcher.Source_files
                             // Verb "runas" only works with UseShellExecute true. If the elevation
                             // prompt is declined, Process.Start throws; the catch below logs it
                             // and the launcher keeps running.
-                            var psiaa = new ProcessStartInfo
+                            var startInfo = new ProcessStartInfo
                             {
                                 FileName = "UpdateLauncher.exe",
                                 Arguments = arguments,
                                 UseShellExecute = true,
                                 Verb = "runas"
                             };
-                            Process.Start(psiaa);
+                            Process.Start(startInfo);
                             // Exit does not wait for the updater.
                             Environment.Exit(0); // Encerra o app atual
                         }

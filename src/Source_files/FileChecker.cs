@@ -100,7 +100,7 @@ namespace Omega.Launcher.Source_files
 
                 Common.ChangeStatus("CHECKCOMPLETE", new string[] { });
                 Globals.pForm?.Invoke(new Action(() => {
-                    Common.workdid();
+                    Common.ShowBuffering();
                 }));
             }
             catch (Exception ex)

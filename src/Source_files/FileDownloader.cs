@@ -30,7 +30,7 @@ namespace Omega.Launcher.Source_files
             if (Globals.OldFiles.Count <= 0)
             {
                 Common.ChangeStatus("CHECKCOMPLETE");
-                Common.updatestr();
+                Common.HidePlay();
                 Common.EnableStart();
                 Globals.pForm.updatelblDownload("Check complete.");
                 Settings.Default["verc_update"] = Globals.pForm.updateVer;
@@ -189,7 +189,7 @@ namespace Omega.Launcher.Source_files
             Common.ChangeStatus("DOWNLOADCOMPLETE");
             Globals.pForm.Invoke(new Action(() => {
                 Globals.pForm.showStatus(false);
-                Common.updatestr();
+                Common.HidePlay();
                 Globals.pForm.updatelblDownload("");
                 Settings.Default["verc_update"] = Globals.pForm.updateVer;
                 Settings.Default.Save();
