@@ -351,7 +351,7 @@ namespace Omega.Launcher
 					}
 					else
 					{
-						imagens = carrosselItems.Select((CarrosselItem item) => item.image).ToList();
+						imagens = carrosselItems.Select(item => item.image).ToList();
 						if (imagens.Count > 0)
 						{
 							AtualizarCarrossel();
@@ -381,7 +381,7 @@ namespace Omega.Launcher
 		{
 			if (carrosselItems.Count > 0 && !isCarrosselPaused)
 			{
-				imagemAtual = checked(imagemAtual + 1) % carrosselItems.Count;
+				imagemAtual = (imagemAtual + 1) % carrosselItems.Count;
 				AtualizarCarrossel();
 			}
 			else
@@ -490,7 +490,7 @@ namespace Omega.Launcher
 			switch (colorStage)
 			{
 			case 0:
-				g = checked(g + 5);
+				g += 5;
 				if (g >= 255)
 				{
 					g = 255;
@@ -498,7 +498,7 @@ namespace Omega.Launcher
 				}
 				break;
 			case 1:
-				r = checked(r - 5);
+				r -= 5;
 				if (r <= 0)
 				{
 					r = 0;
@@ -506,7 +506,7 @@ namespace Omega.Launcher
 				}
 				break;
 			case 2:
-				b = checked(b + 5);
+				b += 5;
 				if (b >= 255)
 				{
 					b = 255;
@@ -514,7 +514,7 @@ namespace Omega.Launcher
 				}
 				break;
 			case 3:
-				g = checked(g - 5);
+				g -= 5;
 				if (g <= 0)
 				{
 					g = 0;
@@ -522,7 +522,7 @@ namespace Omega.Launcher
 				}
 				break;
 			case 4:
-				r = checked(r + 5);
+				r += 5;
 				if (r >= 255)
 				{
 					r = 255;
@@ -530,7 +530,7 @@ namespace Omega.Launcher
 				}
 				break;
 			case 5:
-				b = checked(b - 5);
+				b -= 5;
 				if (b <= 0)
 				{
 					b = 0;
@@ -546,7 +546,7 @@ namespace Omega.Launcher
 			int borderWidth = 4;
 			e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
 			using Pen pen = new Pen(Color.FromArgb(r, g, b), borderWidth);
-			Rectangle rectangle = checked(new Rectangle(0, 0, PicCarrousell.Width - 1, PicCarrousell.Height - 1));
+			Rectangle rectangle = new Rectangle(0, 0, PicCarrousell.Width - 1, PicCarrousell.Height - 1);
 			e.Graphics.DrawRectangle(pen, rectangle);
 		}
 
@@ -566,7 +566,7 @@ namespace Omega.Launcher
 					{
 						ClientId = Environment.GetEnvironmentVariable("GOOGLE_CLIENT_ID"),
 						ClientSecret = Environment.GetEnvironmentVariable("GOOGLE_CLIENT_SECRET")
-					}, new string[1] { DriveService.Scope.DriveReadonly }, "user", CancellationToken.None);
+					}, new[] { DriveService.Scope.DriveReadonly }, "user", CancellationToken.None);
 					DriveService service = new DriveService(new BaseClientService.Initializer
 					{
 						HttpClientInitializer = credential,
@@ -588,7 +588,7 @@ namespace Omega.Launcher
 								downloadedBytes = progress.BytesDownloaded;
 								if (totalBytes.HasValue)
 								{
-									int progressPercentage = checked((int)(downloadedBytes * 100 / totalBytes.Value));
+									int progressPercentage = (int)(downloadedBytes * 100 / totalBytes.Value);
 									Invoke((Action)delegate
 									{
 										updProgress(progressPercentage, totalBytes.Value);
@@ -686,7 +686,6 @@ namespace Omega.Launcher
 			try
 			{
 				showStatus(visible: true);
-				_ = Path.Combine(Application.StartupPath, "bin");
 				string tempFilePath = Path.Combine(Application.StartupPath, "client_download.temp");
 				timer1.Stop();
 				timer1.Enabled = false;
@@ -719,10 +718,10 @@ namespace Omega.Launcher
 									break;
 								}
 								await fileStream.WriteAsync(buffer, 0, bytesRead);
-								downloadedBytes = checked(downloadedBytes + bytesRead);
+								downloadedBytes += bytesRead;
 								if (totalBytes.HasValue)
 								{
-									int progress = checked((int)(downloadedBytes * 100 / totalBytes.Value));
+									int progress = (int)(downloadedBytes * 100 / totalBytes.Value);
 									Invoke((Action)delegate
 									{
 										updProgress(progress, totalBytes.Value);
@@ -740,7 +739,7 @@ namespace Omega.Launcher
 					{
 						using (IArchive archive = ArchiveFactory.Open(tempFilePath))
 						{
-							int totalEntries = archive.Entries.Count((IArchiveEntry entry) => !entry.IsDirectory);
+							int totalEntries = archive.Entries.Count(entry => !entry.IsDirectory);
 							int extractedCount = 0;
 							foreach (IArchiveEntry entry in archive.Entries)
 							{
@@ -751,8 +750,8 @@ namespace Omega.Launcher
 										ExtractFullPath = true,
 										Overwrite = true
 									});
-									extractedCount = checked(extractedCount + 1);
-									int progress = checked(extractedCount * 100) / totalEntries;
+									extractedCount++;
+									int progress = extractedCount * 100 / totalEntries;
 									Invoke((Action)delegate
 									{
 										updatelblDownload($"Extraindo arquivos... ({extractedCount}/{totalEntries})");
@@ -804,7 +803,7 @@ namespace Omega.Launcher
 			{
 				if (value >= 0 && value <= 100)
 				{
-					long downloadedMb = checked(totalVal / 100 * value) / 1000 / 1000;
+					long downloadedMb = totalVal / 100 * value / 1000 / 1000;
 					long totalMb = totalVal / 1000 / 1000;
 					updatelblDownload($"{downloadedMb} | {totalMb} MB");
 					if (value != lastProgressValue)
@@ -937,7 +936,7 @@ namespace Omega.Launcher
 
 		private void pictureBox6_Click(object sender, EventArgs e)
 		{
-			base.WindowState = FormWindowState.Minimized;
+			WindowState = FormWindowState.Minimized;
 		}
 
 		private void button1_Click(object sender, EventArgs e)
@@ -972,7 +971,7 @@ namespace Omega.Launcher
 			if (isDragging)
 			{
 				Point point = PointToScreen(e.Location);
-				base.Location = checked(new Point(point.X - startPoint.X, point.Y - startPoint.Y));
+				Location = new Point(point.X - startPoint.X, point.Y - startPoint.Y);
 			}
 		}
 
@@ -1000,7 +999,7 @@ namespace Omega.Launcher
 		{
 			if (carrosselItems.Count > 0)
 			{
-				imagemAtual = checked(imagemAtual - 1 + carrosselItems.Count) % carrosselItems.Count;
+				imagemAtual = (imagemAtual - 1 + carrosselItems.Count) % carrosselItems.Count;
 				AtualizarCarrossel();
 			}
 		}
@@ -1009,7 +1008,7 @@ namespace Omega.Launcher
 		{
 			if (carrosselItems.Count > 0)
 			{
-				imagemAtual = checked(imagemAtual + 1) % carrosselItems.Count;
+				imagemAtual = (imagemAtual + 1) % carrosselItems.Count;
 				AtualizarCarrossel();
 			}
 		}
@@ -1396,12 +1395,12 @@ namespace Omega.Launcher
 					if (hintTicks >= 5)
 					{
 						lblHints.Text = hints[currentHintIndex];
-						currentHintIndex = checked(currentHintIndex + 1) % hints.Count;
+						currentHintIndex = (currentHintIndex + 1) % hints.Count;
 						hintTicks = 0;
 					}
 					else
 					{
-						hintTicks = checked(hintTicks + 1);
+						hintTicks++;
 					}
 				}
 			}
@@ -1585,12 +1584,12 @@ namespace Omega.Launcher
 
 		public static bool CheckDebuggerProcesses()
 		{
-			string[] blacklisted = new string[6] { "dnSpy", "x64dbg", "ollydbg", "ida", "httpdebugger", "wireshark" };
+			string[] blacklisted = new[] { "dnSpy", "x64dbg", "ollydbg", "ida", "httpdebugger", "wireshark" };
 			return Process.GetProcesses().Any(delegate(Process p)
 			{
 				try
 				{
-					return blacklisted.Any((string b) => p.ProcessName.ToLower().Contains(b.ToLower()));
+					return blacklisted.Any(b => p.ProcessName.ToLower().Contains(b.ToLower()));
 				}
 				catch (InvalidOperationException)
 				{
@@ -1609,7 +1608,7 @@ namespace Omega.Launcher
 
 		private void lbl_Minimizar_Click(object sender, EventArgs e)
 		{
-			base.WindowState = FormWindowState.Minimized;
+			WindowState = FormWindowState.Minimized;
 		}
 
 		private void lbl_Advanced_Click(object sender, EventArgs e)
@@ -1646,16 +1645,16 @@ namespace Omega.Launcher
 				int height = currentSize.Height;
 				if (width != targetSize.Width)
 				{
-					width = checked(width + ((width < targetSize.Width) ? step : (-step)));
+					width += (width < targetSize.Width) ? step : -step;
 				}
 				if (height != targetSize.Height)
 				{
-					height = checked(height + ((height < targetSize.Height) ? step : (-step)));
+					height += (height < targetSize.Height) ? step : -step;
 				}
 				currentControl.Size = new Size(width, height);
-				int offsetX = checked(width - originalSize.Width) / 2;
-				int offsetY = checked(height - originalSize.Height) / 2;
-				currentControl.Location = checked(new Point(originalLocation.X - offsetX, originalLocation.Y - offsetY));
+				int offsetX = (width - originalSize.Width) / 2;
+				int offsetY = (height - originalSize.Height) / 2;
+				currentControl.Location = new Point(originalLocation.X - offsetX, originalLocation.Y - offsetY);
 				if (width == targetSize.Width && height == targetSize.Height)
 				{
 					hoverTimer.Stop();
@@ -1707,7 +1706,7 @@ namespace Omega.Launcher
 
 		private void pictureBox8_Click_1(object sender, EventArgs e)
 		{
-			base.WindowState = FormWindowState.Minimized;
+			WindowState = FormWindowState.Minimized;
 		}
 
 		private void pictureBox6_Click_2(object sender, EventArgs e)
@@ -1805,12 +1804,9 @@ namespace Omega.Launcher
 			Rectangle clientRectangle = pic.ClientRectangle;
 			GraphicsPath graphicsPath = new GraphicsPath();
 			graphicsPath.AddArc(clientRectangle.X, clientRectangle.Y, raio, raio, 180f, 90f);
-			graphicsPath.AddArc(checked(clientRectangle.Right - raio), clientRectangle.Y, raio, raio, 270f, 90f);
-			checked
-			{
-				graphicsPath.AddArc(clientRectangle.Right - raio, clientRectangle.Bottom - raio, raio, raio, 0f, 90f);
-			}
-			graphicsPath.AddArc(clientRectangle.X, checked(clientRectangle.Bottom - raio), raio, raio, 90f, 90f);
+			graphicsPath.AddArc(clientRectangle.Right - raio, clientRectangle.Y, raio, raio, 270f, 90f);
+			graphicsPath.AddArc(clientRectangle.Right - raio, clientRectangle.Bottom - raio, raio, raio, 0f, 90f);
+			graphicsPath.AddArc(clientRectangle.X, clientRectangle.Bottom - raio, raio, raio, 90f, 90f);
 			graphicsPath.CloseAllFigures();
 			pic.Region = new Region(graphicsPath);
 		}
@@ -1838,10 +1834,7 @@ namespace Omega.Launcher
 				using (SolidBrush brush = new SolidBrush(btn.BackColor))
 				{
 					e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
-					checked
-					{
-						e.Graphics.FillEllipse(brush, 0, 0, size - 1, size - 1);
-					}
+					e.Graphics.FillEllipse(brush, 0, 0, size - 1, size - 1);
 				}
 				TextRenderer.DrawText(e.Graphics, btn.Text, btn.Font, btn.ClientRectangle, btn.ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
 			};
@@ -1850,9 +1843,9 @@ namespace Omega.Launcher
 		private Bitmap MakeTransparentMagenta(Bitmap src)
 		{
 			Bitmap bitmap = new Bitmap(src.Width, src.Height);
-			for (int i = 0; i < src.Height; i = checked(i + 1))
+			for (int i = 0; i < src.Height; i++)
 			{
-				for (int j = 0; j < src.Width; j = checked(j + 1))
+				for (int j = 0; j < src.Width; j++)
 				{
 					Color pixel = src.GetPixel(j, i);
 					if (Math.Abs(pixel.R - 255) < 10 && Math.Abs(pixel.G) < 10 && Math.Abs(pixel.B - 255) < 10)

@@ -66,7 +66,7 @@ namespace Omega.Launcher.Source_files
                     string url = Globals.UpdateUrl + Globals.PatchlistName;
                     var response = await Client.GetAsync(url);
                     response.EnsureSuccessStatusCode();
-                    var content = await response.Content.ReadAsStringAsync();
+                    await response.Content.ReadAsStringAsync();
                     return true;
                 }
                 catch (HttpRequestException ex)
